@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,18 +39,8 @@ public class ConfigWindowTests : IDisposable
     {
         Start().Dispose();
         string[] shown = null;
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += delegate
-        {
-            foreach (filemag.Form1 opened in Application.OpenForms.OfType<filemag.Form1>().ToList())
-            {
-                shown = Ui.Items(Ui.Get<ListBox>(opened, "lis_1"));
-                opened.Close();
-            }
-        };
-        timer.Start();
-        typeof(filemag.Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "config" } });
-        timer.Stop();
+        Ui.Closing(f => f is filemag.Form1, opened => shown = Ui.Items(Ui.Get<ListBox>(opened, "lis_1")),
+            () => typeof(filemag.Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "config" } }));
         Assert.Equal(new[] { "文档", "music" }, shown);
     }
 

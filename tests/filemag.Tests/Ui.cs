@@ -45,18 +45,24 @@ static class Ui
     public static List<string> Boxes(Action action)
     {
         List<string> texts = new List<string>();
+        Closing(f => f.GetType().Name == "MessageBoxForm", box => texts.Add(Get<string>(box, "msgbox_text")), action);
+        return texts;
+    }
+
+    /// <summary>Runs the action; each window that it opens and that matches is seen, then closed.</summary>
+    public static void Closing(Func<Form, bool> match, Action<Form> seen, Action action)
+    {
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += delegate
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form opened in Application.OpenForms.Cast<Form>().Where(match).ToList())
             {
-                texts.Add(Get<string>(box, "msgbox_text"));
-                box.Close();
+                seen(opened);
+                opened.Close();
             }
         };
         timer.Start();
         try { action(); } finally { timer.Stop(); }
-        return texts;
     }
 
     /// <summary>A new empty folder.</summary>
@@ -74,7 +80,7 @@ static class Ui
         return path;
     }
 
-    /// <summary>The rows of config.xml on disk, read through the shipped schema.</summary>
+    /// <summary>The rows of config.xml on disk, as the program wrote them.</summary>
     public static DataTable Config()
     {
         DataSet ds = new DataSet();
