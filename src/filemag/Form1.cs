@@ -21,6 +21,8 @@ namespace filemag
         private void Form1_Load(object sender, EventArgs e)
         {
             string tmp = Application.StartupPath.ToString() + "/" + "config.txt";
+            // Without config.txt (first run) the lists start empty; saving creates the file.
+            if (!File.Exists(tmp)) return;
             // The same encoding is used when saving, so the file reads back unchanged.
             StreamReader fs = new StreamReader(tmp, System.Text.Encoding.Default);
             //把contert1|new|主层编号|目录名称中的大层加到lis_1中；
@@ -162,8 +164,12 @@ namespace filemag
         {
             lis_1.Items.Add(txt_dl.Text);
             // Row layout: 1|0|own id|name|name. The own id is the count after adding, so a fourth
-            // category gets id 4.
-            lis_tmp.Items.Add("1|0|" + lis_1.Items.Count.ToString() + "|" + txt_dl.Text + "|" + txt_dl.Text);
+            // category gets id 4, or one past the highest id in use, so no two categories share one.
+            int newid = lis_1.Items.Count, oldid;
+            for (int i = 0; i < lis_tmp.Items.Count; i++)
+                if (getsplitvar(lis_tmp.Items[i].ToString())[0] == "1" && int.TryParse(getsplitvar(lis_tmp.Items[i].ToString())[2], out oldid) && oldid >= newid)
+                    newid = oldid + 1;
+            lis_tmp.Items.Add("1|0|" + newid.ToString() + "|" + txt_dl.Text + "|" + txt_dl.Text);
             // Selecting the new category fires SelectedIndexChanged, which refills lis_2 before
             // the next line reads its count. An empty lis_2 gives -1, which clears the selection.
             lis_1.SelectedIndex = lis_1.Items.Count - 1;
@@ -239,7 +245,9 @@ namespace filemag
         /// <param name="e"></param>
         private void but_del_DragDrop(object sender, DragEventArgs e)
         {
-            // The payload is "list name|row index in lis_tmp", as built by the MouseMove handlers.
+            // The payload is "list name|row index in lis_tmp", as built by the MouseMove handlers;
+            // a drag without text, such as files from the file manager, deletes nothing.
+            if (e.Data.GetData("Text") == null) return;
             string ab = e.Data.GetData("Text").ToString();
 
             string[] atmp = ab.Split('|');
@@ -326,10 +334,15 @@ namespace filemag
             {
                 if (lis_2.SelectedIndex >= 0)
                 {
-                    // The lookup uses the name field, so the first level-2 row with that name
-                    // wins, in whichever category it is.
-                    string tmps = System.IO.Path.GetFileNameWithoutExtension(lis_2.SelectedItem.ToString());
-                    int k = findjl_bystring("2",tmps );
+                    // The row is the selected category's level-2 row with this full path, so an
+                    // entry of the same name elsewhere is not taken for it.
+                    int iid = -1, k = -1;
+                    if (lis_1.SelectedIndex >= 0) iid = findjl_bystring("1", lis_1.Items[lis_1.SelectedIndex].ToString());
+                    for (int i = lis_tmp.Items.Count - 1; i >= 0 && iid >= 0; i--)
+                    {
+                        string[] tmpl = getsplitvar(lis_tmp.Items[i].ToString());
+                        if (tmpl[0] == "2" && tmpl[1] == getsplitvar(lis_tmp.Items[iid].ToString())[2] && tmpl[4] == lis_2.SelectedItem.ToString()) k = i;
+                    }
                     if (k >= 0) 
                     lis_2.DoDragDrop(((ListBox)(sender)).Name.ToString() + "|" + k.ToString(), DragDropEffects.Move);
                 }

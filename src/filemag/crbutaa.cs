@@ -40,8 +40,9 @@ namespace filemag
         }
         void but_DragDrop(object sender, DragEventArgs e)
         {
-            // Only the first dropped path is shown. The rest are ignored.
+            // Only the first dropped path is shown. The rest, and non-file drags, are ignored.
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (files == null) return;
             
             MessageBox.Show("abc" + files[0].ToString());
         }

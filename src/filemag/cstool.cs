@@ -112,8 +112,9 @@ namespace filemag
 
         private void but_DragDrop(object sender, DragEventArgs e)
         {
-            // FileDrop data is an array of full paths; non-file drags yield null here.
+            // FileDrop data is an array of full paths; non-file drags yield null here and move nothing.
             String[] fn = (String[])e.Data.GetData(DataFormats.FileDrop);
+            if (fn == null) return;
 
 
             DataRow[] dr = dorvirex_ini.Findrow("config_tab","auto_id=" +((Button)sender).TabIndex );

@@ -28,18 +28,31 @@ namespace filemag
 
         static public void myinit()
         {
-             myds.ReadXml(Application.StartupPath + @"\config.xml");
+             if (System.IO.File.Exists(Application.StartupPath + @"\config.xml"))
+                 myds.ReadXml(Application.StartupPath + @"\config.xml");
+             else
+             {
+                 // First run without config.xml: the same empty table, written on the first change.
+                 DataTable dt = myds.Tables.Add("config_tab");
+                 dt.Columns.Add("auto_id", typeof(int));
+                 dt.Columns.Add("id_no", typeof(int));
+                 dt.Columns.Add("level", typeof(int));
+                 dt.Columns.Add("id_name");
+                 dt.Columns.Add("content");
+                 dt.Columns.Add("uplevel_id", typeof(int));
+                 dt.Columns.Add("ftype");
+             }
 
              // Resets shared settings on every init, whatever the previous values were.
              savetype = 0;
              copytype = false;
              cryear = false;
 
-             // All four views are the same DefaultView, so the last RowFilter, level = 2, applies
-             // to each of them.
-             dv1 = myds.Tables["config_tab"].DefaultView;
+             // dv1 and dv2 are views of their own, so each keeps its own RowFilter; dv1_1 and dv2_1
+             // are the table's unfiltered DefaultView.
+             dv1 = new DataView(myds.Tables["config_tab"]);
              dv1.RowFilter = "level = 1";
-             dv2 = myds.Tables["config_tab"].DefaultView;
+             dv2 = new DataView(myds.Tables["config_tab"]);
              dv2.RowFilter = "level = 2";
 
              dv1_1 = myds.Tables["config_tab"].DefaultView;

@@ -454,7 +454,9 @@ namespace filemag
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
 
-            // New entries go under the category selected in lishead.
+            // New entries go under the category selected in lishead; non-file drags, or a drop with
+            // no category selected, add nothing.
+            if (files == null || lishead.SelectedItem == null) return;
             string  tmpstr = "level=1 and id_name='"+lishead.SelectedItem.ToString().Replace("'", "''")+"'";
             DataRow[] currow=dorvirex_ini.Findrow("config_tab", tmpstr); 
 
@@ -492,6 +494,7 @@ namespace filemag
         private void lishead_DragDrop(object sender, DragEventArgs e)
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (files == null) return;
             for (int i = 0; i <= files.Length - 1; i++)
             {
                 // Only folders become categories. Dropped files are skipped.
@@ -542,6 +545,8 @@ namespace filemag
 
         private void 删除该选项ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // With no category selected there is nothing to delete.
+            if (lishead.SelectedItem == null) return;
             DataRow[] currow = dorvirex_ini.Findrow("config_tab", "level=1 and id_name='" + lishead.SelectedItem.ToString().Replace("'", "''")+"'");
            // Child buttons are removed before their parent category, so no level 2 row is left
            // pointing at an id that is gone.
@@ -571,10 +576,10 @@ namespace filemag
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // The button the menu was opened from is found by which control holds focus.
+            // The button the menu was opened from is the menu's SourceControl.
             foreach (System.Windows.Forms.Control tmpcrl in pan.Controls)
             {
-                if (tmpcrl.ContainsFocus)
+                if (tmpcrl == menu_mx.SourceControl)
                 {
                     // Matches rows whose auto_id equals the button's TabIndex.
                     DataRow[] currow = dorvirex_ini.Findrow("config_tab", "auto_id=" + ((System.Windows.Forms.Button)tmpcrl).TabIndex);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,9 +40,16 @@ public class ConfigWindowTests : IDisposable
     {
         Start().Dispose();
         string[] shown = null;
-        Ui.Closing(f => f is filemag.Form1, opened => shown = Ui.Items(Ui.Get<ListBox>(opened, "lis_1")),
+        Action program = () => Ui.Closing(f => f is filemag.Form1, opened => shown = Ui.Items(Ui.Get<ListBox>(opened, "lis_1")),
             () => typeof(filemag.Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "config" } }));
+        program();
         Assert.Equal(new[] { "文档", "music" }, shown);
+
+        // First run, with no config.txt beside the program.
+        File.Delete(ConfigTxt);
+        shown = null;
+        program();
+        Assert.Empty(shown);
     }
 
     [Fact]
@@ -66,6 +74,12 @@ public class ConfigWindowTests : IDisposable
         Assert.Equal(2, List("lis_1").SelectedIndex);
         Assert.Empty(List("lis_2").Items);
         Assert.Equal("1|0|3|图片|图片", List("lis_tmp").Items[5]);
+
+        List("lis_1").SelectedIndex = 1;
+        Ui.Drop(Ui.Get<Button>(window, "but_del"), new DataObject(DataFormats.Text, "lis_1|" + window.findjl_bystring("1", "music")));
+        Ui.Get<TextBox>(window, "txt_dl").Text = "视频";
+        Ui.Get<Button>(window, "but_adddl").PerformClick();
+        Assert.Equal(new[] { "1|0|1|文档|文档", "1|0|3|图片|图片", "1|0|4|视频|视频" }, Ui.Items(List("lis_tmp")).Where(r => r.StartsWith("1|")));
     }
 
     [Fact]
@@ -92,6 +106,8 @@ public class ConfigWindowTests : IDisposable
     {
         Start();
         Button del = Ui.Get<Button>(window, "but_del");
+        Ui.Drop(del, "/x/a.txt");
+        Assert.Equal(5, List("lis_tmp").Items.Count);
         Ui.Drop(del, new DataObject(DataFormats.Text, "lis_1|" + window.findjl_bystring("1", "文档")));
 
         Assert.Equal(new[] { "music" }, Ui.Items(List("lis_1")));
@@ -102,6 +118,21 @@ public class ConfigWindowTests : IDisposable
         Ui.Drop(del, new DataObject(DataFormats.Text, "lis_2|" + window.findjl_bystring("2", "song")));
         Assert.Empty(List("lis_2").Items);
         Assert.Equal(new[] { "1|0|2|music|music" }, Ui.Items(List("lis_tmp")));
+    }
+
+    [Fact]
+    public void Entry_dragged_with_the_mouse_to_delete_is_the_one_removed()
+    {
+        Start();
+        List("lis_1").SelectedIndex = 1;
+        Ui.Drop(List("lis_2"), "/y/a.txt");
+        Button del = Ui.Get<Button>(window, "but_del");
+        ListBox lis_2 = List("lis_2");
+        Ui.MouseDrag(lis_2.PointToScreen(lis_2.GetItemRectangle(1).Location + new System.Drawing.Size(5, 5)),
+            del.PointToScreen(new System.Drawing.Point(del.Width / 2, del.Height / 2)));
+
+        Assert.Equal(new[] { "1|0|1|文档|文档", "1|0|2|music|music", "2|1|0|a|/x/a.txt", "2|1|1|b|/x/b.doc",
+            "2|2|0|song|/y/song.mp3" }, Ui.Items(List("lis_tmp")));
     }
 
     [Fact]

@@ -44,11 +44,24 @@ public class MainWindowTests : IDisposable
         Assert.Equal(new[] { "docs", "music" }, Ui.Items(Lishead));
         Assert.Equal(0, Lishead.SelectedIndex);
         Assert.Equal(new[] { "letters", "notes" }, Ui.Buttons(Pan));
+        DataView dv1 = (DataView)typeof(filemag.filemag).Assembly.GetType("filemag.dorvirex_ini").GetField("dv1").GetValue(null);
+        Assert.Equal(new[] { "docs", "music" }, dv1.Cast<DataRowView>().Select(r => r["id_name"]));
         Assert.True(Ui.Get<RadioButton>(window, "rad_no").Checked);
         Assert.Equal("未注册版本!", Ui.Get<ToolStripStatusLabel>(window, "stat_regstat").Text);
         string code = new welvatro.xbsstadencrypt().GetHostMac();
         Assert.Equal(24, code.Length);
         Assert.Contains("[" + code + "]", Ui.Get<ToolStripStatusLabel>(window, "stat_regstr").Text);
+    }
+
+    [Fact]
+    public void Start_without_config_xml_lists_nothing_and_keeps_the_first_category()
+    {
+        window = Ui.MainWindow(null);
+        Assert.Empty(Lishead.Items);
+        Ui.Drop(Lishead, Ui.Folder("photos"));
+
+        Assert.Equal(new[] { "photos" }, Ui.Items(Lishead));
+        Assert.Equal("photos", Ui.Config().Rows.Cast<DataRow>().Single()["id_name"]);
     }
 
     [Fact]
@@ -78,6 +91,10 @@ public class MainWindowTests : IDisposable
         DataRow[] rows = Ui.Config().Select("level=2 and uplevel_id=2", "auto_id");
         Assert.Equal(new[] { "songs", "list", "live" }, rows.Select(r => r["id_name"]));
         Assert.Equal(new[] { "1", "0", "1" }, rows.Select(r => r["ftype"]));
+
+        Lishead.SelectedIndex = -1;
+        Ui.Drop(Pan, Ui.File(music, "more.m3u"));
+        Assert.Equal(7, Ui.Config().Rows.Count);
     }
 
     [Fact]
@@ -116,6 +133,7 @@ public class MainWindowTests : IDisposable
         string old = Ui.Folder("2010");
         Ui.File(old, "a.txt");
         Ui.File(Directory.CreateDirectory(Path.Combine(old, "sub")).FullName, "b.txt");
+        Ui.Drop(Shortcut("letters"), new DataObject(DataFormats.Text, old));
         Ui.Drop(Shortcut("letters"), old);
 
         Assert.False(Directory.Exists(old));
@@ -161,13 +179,21 @@ public class MainWindowTests : IDisposable
         Assert.Equal(new[] { "music" }, Ui.Items(Lishead));
         Assert.Equal(new[] { "songs" }, Ui.Buttons(Pan));
         Assert.Equal(new[] { "music", "songs" }, Ui.Config().Rows.Cast<DataRow>().Select(r => r["id_name"]));
+
+        Ui.Get<ToolStripMenuItem>(window, "删除该选项dl").PerformClick();
+        Ui.Get<ToolStripMenuItem>(window, "删除该选项dl").PerformClick();
+        Assert.Empty(Lishead.Items);
+        Assert.Empty(Ui.Config().Rows);
     }
 
     [Fact]
     public void Deleting_a_shortcut_removes_its_row_and_button()
     {
         Start();
-        Shortcut("notes").Select();
+        Shortcut("letters").Select();
+        // The WM_CONTEXTMENU of a right-click on notes, while letters keeps the focus.
+        System.Drawing.Point at = Shortcut("notes").PointToScreen(new System.Drawing.Point(5, 5));
+        Ui.Call(Shortcut("notes"), "WndProc", Message.Create(Shortcut("notes").Handle, 0x7B, Shortcut("notes").Handle, (IntPtr)((at.Y << 16) | at.X)));
         Ui.Get<ToolStripMenuItem>(window, "toostrip_delmx").PerformClick();
 
         Assert.Equal(new[] { "letters" }, Ui.Buttons(Pan));

@@ -90,16 +90,18 @@ static class Ui
 
     /// <summary>
     /// Writes config.xml from the shipped empty one with rows of { level, id_no, uplevel_id,
-    /// id_name, content, ftype }, then starts the main window as Program.Main does.
+    /// id_name, content, ftype }, or with null rows leaves none, then starts the main window as
+    /// Program.Main does.
     /// </summary>
     public static filemag.filemag MainWindow(params object[][] rows)
     {
         DataSet ds = new DataSet();
         ds.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml"));
         DataTable t = ds.Tables["config_tab"];
-        foreach (object[] r in rows)
+        foreach (object[] r in rows ?? new object[0][])
             t.Rows.Add(t.Rows.Count + 1, r[1], r[0], r[3], r[4], r[2], r[5]);
-        ds.WriteXml(Path.Combine(Dir, "config.xml"), XmlWriteMode.WriteSchema);
+        if (rows == null) System.IO.File.Delete(Path.Combine(Dir, "config.xml"));
+        else ds.WriteXml(Path.Combine(Dir, "config.xml"), XmlWriteMode.WriteSchema);
 
         typeof(filemag.filemag).Assembly.GetType("filemag.dorvirex_ini").GetField("myds").SetValue(null, new DataSet());
         welvatro.bzclass.regflag = false;
@@ -108,6 +110,16 @@ static class Ui
         window.Show();
         Application.DoEvents();
         return window;
+    }
+
+    /// <summary>Drags with the mouse (xdotool) from one screen point to another, then lets the drop land.</summary>
+    public static void MouseDrag(System.Drawing.Point from, System.Drawing.Point to)
+    {
+        System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start("xdotool", string.Format(
+            "mousemove {0} {1} mousedown 1 sleep 0.3 mousemove_relative 0 4 sleep 0.3 mousemove {2} {3} sleep 0.3 mousemove_relative 1 0 sleep 0.3 mouseup 1",
+            from.X, from.Y, to.X, to.Y));
+        while (!xdotool.HasExited) Application.DoEvents();
+        for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; ) Application.DoEvents();
     }
 
     public static string[] Items(ListBox list)
