@@ -167,8 +167,11 @@ namespace filemag
             // category gets id 4, or one past the highest id in use, so no two categories share one.
             int newid = lis_1.Items.Count, oldid;
             for (int i = 0; i < lis_tmp.Items.Count; i++)
-                if (getsplitvar(lis_tmp.Items[i].ToString())[0] == "1" && int.TryParse(getsplitvar(lis_tmp.Items[i].ToString())[2], out oldid) && oldid >= newid)
+            {
+                string[] tmpl = getsplitvar(lis_tmp.Items[i].ToString());
+                if (tmpl[0] == "1" && int.TryParse(tmpl[2], out oldid) && oldid >= newid)
                     newid = oldid + 1;
+            }
             lis_tmp.Items.Add("1|0|" + newid.ToString() + "|" + txt_dl.Text + "|" + txt_dl.Text);
             // Selecting the new category fires SelectedIndexChanged, which refills lis_2 before
             // the next line reads its count. An empty lis_2 gives -1, which clears the selection.
@@ -338,10 +341,11 @@ namespace filemag
                     // entry of the same name elsewhere is not taken for it.
                     int iid = -1, k = -1;
                     if (lis_1.SelectedIndex >= 0) iid = findjl_bystring("1", lis_1.Items[lis_1.SelectedIndex].ToString());
-                    for (int i = lis_tmp.Items.Count - 1; i >= 0 && iid >= 0; i--)
+                    string ownid = iid >= 0 ? getsplitvar(lis_tmp.Items[iid].ToString())[2] : null;
+                    for (int i = 0; i < lis_tmp.Items.Count && iid >= 0 && k < 0; i++)
                     {
                         string[] tmpl = getsplitvar(lis_tmp.Items[i].ToString());
-                        if (tmpl[0] == "2" && tmpl[1] == getsplitvar(lis_tmp.Items[iid].ToString())[2] && tmpl[4] == lis_2.SelectedItem.ToString()) k = i;
+                        if (tmpl[0] == "2" && tmpl[1] == ownid && tmpl[4] == lis_2.SelectedItem.ToString()) k = i;
                     }
                     if (k >= 0) 
                     lis_2.DoDragDrop(((ListBox)(sender)).Name.ToString() + "|" + k.ToString(), DragDropEffects.Move);
