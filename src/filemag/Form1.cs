@@ -20,7 +20,7 @@ namespace filemag
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
-            string tmp = Application.StartupPath.ToString() + "/" + "config.txt";
+            string tmp = Application.StartupPath + "/" + "config.txt";
             // Without config.txt (first run) the lists start empty; saving creates the file.
             if (!File.Exists(tmp)) return;
             // The same encoding is used when saving, so the file reads back unchanged.
@@ -60,7 +60,7 @@ namespace filemag
                     if (tmpl[1] ==sj)
                     {
                         // lis_2 shows the full path, field 4.
-                        lis_2.Items.Add(tmpl[4].ToString());
+                        lis_2.Items.Add(tmpl[4]);
                     }
                 }
             }
@@ -75,9 +75,9 @@ namespace filemag
             for (int i = 0; i < lis_tmp.Items.Count; i++)
             {
                 string[] tmpl = lis_tmp.Items[i].ToString().Split('|');
-                if (tmpl[0].ToString() == bj)
+                if (tmpl[0] == bj)
                 {
-                    if (tmpl[3].ToString() == sdat)
+                    if (tmpl[3] == sdat)
                     {
                         return i;
                     }
@@ -92,7 +92,7 @@ namespace filemag
             if (iid >= 0)
             {
                 // Field 2 of a category row is its own id, which its entries carry in field 1.
-                findjl_byjs("2", lis_tmp.Items[iid].ToString().Split('|')[2].ToString());
+                findjl_byjs("2", lis_tmp.Items[iid].ToString().Split('|')[2]);
             }
         }
         /// <summary>
@@ -106,7 +106,7 @@ namespace filemag
             if (fileList == null) return;
             for (int i = 0; i < fileList.Length; i++)
             {
-                lis_2.Items.Add(fileList[i].ToString());
+                lis_2.Items.Add(fileList[i]);
             }
 
             //在lis_tmp中增加要增加的项，先把要增加的项去掉，再增加
@@ -127,7 +127,7 @@ namespace filemag
                     for (int i = 0; i < lis_tmp.Items.Count; )
                     {
                         string[] tteml1 = lis_tmp.Items[i].ToString().Split('|');
-                        if (tteml1[0].ToString() == "2" && tteml1[1].ToString() == tteml[2].ToString())
+                        if (tteml1[0] == "2" && tteml1[1] == tteml[2])
                         {
                             lis_tmp.Items.RemoveAt(i);
                         }
@@ -150,7 +150,7 @@ namespace filemag
                 {
                     // Row layout: 2|parent own id|position in lis_2|file name without
                     // extension|full path. Positions are renumbered from 0 on every drop.
-                    lis_tmp.Items.Add("2|" + itmpl[2].ToString() + "|" + i.ToString() + "|" + System.IO.Path.GetFileNameWithoutExtension(lis_2.Items[i].ToString()) + "|" + lis_2.Items[i].ToString());
+                    lis_tmp.Items.Add("2|" + itmpl[2] + "|" + i.ToString() + "|" + System.IO.Path.GetFileNameWithoutExtension(lis_2.Items[i].ToString()) + "|" + lis_2.Items[i].ToString());
                 }
             }
         }
@@ -197,7 +197,7 @@ namespace filemag
             if (fileList == null) return;
             for (int i = 0; i < fileList.Length; i++)
             {
-                txt_dl.Text = System.IO.Path.GetFileNameWithoutExtension(fileList[i].ToString()).ToString();
+                txt_dl.Text = System.IO.Path.GetFileNameWithoutExtension(fileList[i]);
                 // Each dropped path becomes a category named after its file name, and txt_dl keeps
                 // the last name.
                 button1_Click(sender, e);
@@ -261,8 +261,8 @@ namespace filemag
             {
                 // Entries of the category go first, then the category row, so no level-2 row is
                 // left pointing at a missing parent.
-                dele_by_idx("2",btmp[2].ToString());
-                lis_tmp.Items.Remove(lis_tmp.Items[int.Parse(atmp[1].ToString())]);
+                dele_by_idx("2",btmp[2]);
+                lis_tmp.Items.Remove(lis_tmp.Items[int.Parse(atmp[1])]);
                 lis_1.Items.Remove(lis_1.SelectedItem);
                 lis_2.Items.Clear();
                 if(lis_1.Items.Count>0)
@@ -270,7 +270,7 @@ namespace filemag
             }
             else
             {
-                lis_tmp.Items.Remove(lis_tmp.Items[int.Parse(atmp[1].ToString())]);
+                lis_tmp.Items.Remove(lis_tmp.Items[int.Parse(atmp[1])]);
                 lis_2.Items.Remove(lis_2.SelectedItem);
                 if (lis_2.Items.Count > 0)
                     lis_2.SelectedIndex = 0;
@@ -290,7 +290,7 @@ namespace filemag
             {
                 
                 string[] tteml = getsplitvar(lis_tmp.Items[i].ToString());
-                if (tteml[0].ToString() == bj && tteml[1].ToString() == sj)
+                if (tteml[0] == bj && tteml[1] == sj)
                 {
                     lis_tmp.Items.RemoveAt(i);
                 }
@@ -319,7 +319,7 @@ namespace filemag
                     string tmps = lis_1.SelectedItem.ToString();
                     int k = findjl_bystring("1",tmps );
                     if (k >= 0) 
-                    lis_1.DoDragDrop(((ListBox)(sender)).Name.ToString() + "|" + k.ToString(), DragDropEffects.Move);
+                    lis_1.DoDragDrop(((ListBox)(sender)).Name + "|" + k.ToString(), DragDropEffects.Move);
                 }
             }
         }
@@ -348,7 +348,7 @@ namespace filemag
                         if (tmpl[0] == "2" && tmpl[1] == ownid && tmpl[4] == lis_2.SelectedItem.ToString()) k = i;
                     }
                     if (k >= 0) 
-                    lis_2.DoDragDrop(((ListBox)(sender)).Name.ToString() + "|" + k.ToString(), DragDropEffects.Move);
+                    lis_2.DoDragDrop(((ListBox)(sender)).Name + "|" + k.ToString(), DragDropEffects.Move);
                 }
             }
         }

@@ -31,7 +31,7 @@ namespace filemag
         }
         void but_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(Text.ToString());
+            MessageBox.Show(Text);
         }
         void but_DragEnter(object sender, DragEventArgs e)
         {
@@ -44,7 +44,7 @@ namespace filemag
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             if (files == null) return;
             
-            MessageBox.Show("abc" + files[0].ToString());
+            MessageBox.Show("abc" + files[0]);
         }
 
     }

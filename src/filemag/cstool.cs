@@ -46,8 +46,8 @@ namespace filemag
       
 
                this.AllowDrop = true;
-               this.Name = bt_name.ToString();
-               this.Text = bt_name.ToString();
+               this.Name = bt_name;
+               this.Text = bt_name;
 
     
               // ftype "0" gets the pinker colour; any other value gets orange.

@@ -464,16 +464,16 @@ namespace filemag
                 {
                     // Existing files are stored with ftype "0". Anything else, such as a folder,
                     // is stored with "1".
-                    if (File.Exists(files[i].ToString()))
+                    if (File.Exists(files[i]))
                     {
-                        dorvirex_ini.conftab_addrow(2, int.Parse(currow[0]["id_no"].ToString()), Path.GetFileNameWithoutExtension(files[i]), files[i].ToString(), "0");
+                        dorvirex_ini.conftab_addrow(2, int.Parse(currow[0]["id_no"].ToString()), Path.GetFileNameWithoutExtension(files[i]), files[i], "0");
                         // The panel is reloaded after each item, so buttons appear in the same
                         // order as the rows.
                         loadto_pan(int.Parse(currow[0]["id_no"].ToString()));
                     }
                     else
                     {
-                        dorvirex_ini.conftab_addrow(2, int.Parse(currow[0]["id_no"].ToString()), Path.GetFileNameWithoutExtension(files[i]), files[i].ToString(), "1");
+                        dorvirex_ini.conftab_addrow(2, int.Parse(currow[0]["id_no"].ToString()), Path.GetFileNameWithoutExtension(files[i]), files[i], "1");
                         loadto_pan(int.Parse  (currow[0]["id_no"].ToString()));
                     }
                     // The schema is written with the data so that reloading keeps the column
@@ -498,12 +498,12 @@ namespace filemag
             for (int i = 0; i <= files.Length - 1; i++)
             {
                 // Only folders become categories. Dropped files are skipped.
-                if (File.Exists(files[i].ToString()))
+                if (File.Exists(files[i]))
                 {
                 }
                 else
                 {
-                    dorvirex_ini.conftab_addrow(1, 0, Path.GetFileNameWithoutExtension(files[i]), files[i].ToString(), "1");
+                    dorvirex_ini.conftab_addrow(1, 0, Path.GetFileNameWithoutExtension(files[i]), files[i], "1");
                     lishead.Items.Add(Path.GetFileNameWithoutExtension(files[i]));
                     // Selecting the new entry raises SelectedIndexChanged, which shows its empty
                     // panel.
@@ -604,11 +604,11 @@ namespace filemag
         {
             // Maps each radio button's name to a renaming mode: 0 none, 1 by current date, 2 by
             // modified date. The event also fires for the button being unchecked.
-            if (((System.Windows.Forms.RadioButton)sender).Name.ToString() == "rad_no")
+            if (((System.Windows.Forms.RadioButton)sender).Name == "rad_no")
                 mydata.fileflg = 0;
-            if (((System.Windows.Forms.RadioButton)sender).Name.ToString() == "rad_bynow")
+            if (((System.Windows.Forms.RadioButton)sender).Name == "rad_bynow")
                 mydata.fileflg = 1;
-            if (((System.Windows.Forms.RadioButton)sender).Name.ToString() == "rad_bycrdate")
+            if (((System.Windows.Forms.RadioButton)sender).Name == "rad_bycrdate")
                 mydata.fileflg = 2;
         }
 
