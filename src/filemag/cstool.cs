@@ -90,7 +90,7 @@ namespace filemag
 
             try
             {
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(info);
+                System.Diagnostics.Process.Start(info);
             }
             catch
             {
@@ -158,8 +158,6 @@ namespace filemag
 
         public void mycp(bool cpflg, string sourefile, string tagfile)
         {
-            string filename = Path.GetFileName(sourefile);
-
             // The backslash keeps the folder as the directory part once gmbynow calls
             // GetDirectoryName.
             string aa = gmbynow(tagfile + @"\", sourefile);

@@ -69,9 +69,7 @@ namespace filemag
         static public DataRow[] Findrow(string tablename,string tj)
         {
             // tj is a DataTable.Select filter expression, e.g. "auto_id=3".
-            DataRow[] dr = myds.Tables[tablename].Select(tj);
-
-            return dr;
+            return myds.Tables[tablename].Select(tj);
 
         }
 

@@ -434,10 +434,7 @@ namespace filemag
                DataRow[] currow=dorvirex_ini.Findrow("config_tab", tmpstr);
 
                 // Takes the first row whose name matches. Names are the only key the list holds.
-                DataRow tmpr = currow[0];
-                int tmpid = int.Parse(tmpr["id_no"].ToString());
-                
-                tmpstr = "level=2 and uplevel_id=" + tmpid;
+                int tmpid = int.Parse(currow[0]["id_no"].ToString());
 
                 loadto_pan(tmpid);
             }
@@ -582,7 +579,7 @@ namespace filemag
                 if (tmpcrl == menu_mx.SourceControl)
                 {
                     // Matches rows whose auto_id equals the button's TabIndex.
-                    DataRow[] currow = dorvirex_ini.Findrow("config_tab", "auto_id=" + ((System.Windows.Forms.Button)tmpcrl).TabIndex);
+                    DataRow[] currow = dorvirex_ini.Findrow("config_tab", "auto_id=" + tmpcrl.TabIndex);
                     foreach (DataRow tmpr in currow)
                     {
                         dorvirex_ini.myds.Tables["config_tab"].Rows.Remove(tmpr);
