@@ -189,17 +189,17 @@ namespace filemag
 
             string onlyfilename = Path.GetFileNameWithoutExtension(Path.GetFileName(fname));
 
-            string atadydate;
+            string datestr;
             FileInfo fi = new FileInfo(fname);
             if (mydata.fileflg == 1)
             {
-                atadydate = DateTime.Today.ToString("yyyyMMdd");
+                datestr = DateTime.Today.ToString("yyyyMMdd");
             }
             else
             {
                 // Any other nonzero fileflg uses the file's last write date rather than today's
                 // date.
-                atadydate = fi.LastWriteTime.Date.ToString("yyyyMMdd");
+                datestr = fi.LastWriteTime.Date.ToString("yyyyMMdd");
             }
 
             // With fileflg 0 the name is kept unchanged, so the date computed above goes unused.
@@ -211,13 +211,13 @@ namespace filemag
             }
             else if (Path.GetExtension(fname).Length > 0)
             {
-                return Path.GetDirectoryName(nfpath) + @"\" + onlyfilename + "_" + atadydate + Path.GetExtension(fname);
+                return Path.GetDirectoryName(nfpath) + @"\" + onlyfilename + "_" + datestr + Path.GetExtension(fname);
             }
             else
             {
                 // A file without an extension just gets the date suffix, e.g. Makefile becomes
                 // Makefile_20240305.
-                return Path.GetDirectoryName(nfpath) + @"\" + onlyfilename + "_" + atadydate;
+                return Path.GetDirectoryName(nfpath) + @"\" + onlyfilename + "_" + datestr;
             }
         }  //产生文件名
 

@@ -91,7 +91,7 @@ namespace filemag
             this.but_reload.Visible = false;
             this.but_reload.Click += new System.EventHandler(this.button1_Click);
             this.but_reload.DragDrop += new System.Windows.Forms.DragEventHandler(this.button1_DragDrop);
-            this.but_reload.DragEnter += new System.Windows.Forms.DragEventHandler(this.r_1);
+            this.but_reload.DragEnter += new System.Windows.Forms.DragEventHandler(this.button1_DragEnter);
             // 
             // lis_ini
             // 
@@ -341,9 +341,9 @@ namespace filemag
             {
                 // The counter i gives the grid slot in row order. auto_id is handed to the button
                 // so a delete can find its row again.
-                System.Windows.Forms.Button abc = new crbut(i,int.Parse(r["auto_id"].ToString()),r["id_name"].ToString(),r["ftype"].ToString());
-                abc.ContextMenuStrip = menu_mx;
-                pan.Controls.Add(abc);
+                System.Windows.Forms.Button newbut = new crbut(i,int.Parse(r["auto_id"].ToString()),r["id_name"].ToString(),r["ftype"].ToString());
+                newbut.ContextMenuStrip = menu_mx;
+                pan.Controls.Add(newbut);
                 i++;
             }
         }
@@ -420,7 +420,7 @@ namespace filemag
 
         }
 
-        private void r_1(object sender, DragEventArgs e)
+        private void button1_DragEnter(object sender, DragEventArgs e)
         {
         }
 
