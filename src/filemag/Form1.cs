@@ -250,7 +250,7 @@ namespace filemag
         {
             // The payload is "list name|row index in lis_tmp", as built by the MouseMove handlers;
             // a drag without text, such as files from the file manager, deletes nothing.
-            if (e.Data.GetData("Text") == null) return;
+            if (!e.Data.GetDataPresent("Text")) return;
             string ab = e.Data.GetData("Text").ToString();
 
             string[] atmp = ab.Split('|');
